@@ -1,0 +1,29 @@
+/*
+ * Once the shared static mydeath is set, spawns the explosion at a fixed point turned to this
+ * object's pitch and yaw, then destroys itself; Start clears the flag.
+ */
+using UnityEngine;
+
+public class cat_script : MonoBehaviour {
+
+	public GameObject cat;
+	public GameObject explosion;
+	public static bool mydeath;
+
+	void Start () {
+		mydeath = false;
+	}
+
+	void Update () {
+		var qw2 = gameObject.transform.rotation;
+		var qwer2 = qw2.eulerAngles;
+		var qw5 = qwer2.x;
+		var qw6 = qwer2.y;
+
+		if (mydeath)
+		{
+			Instantiate(explosion, new Vector3(0, 1, -10), Quaternion.Euler(qw5, qw6, 0));
+			Destroy(gameObject);
+		}
+	}
+}
