@@ -304,10 +304,10 @@ public class giroscope : MonoBehaviour
 		{
 			if (poketball >= 1) 
 			{
-				// cats must hold at least one prefab. n ranges over 0 to cats.Length - 1 and is
-				// stored as a float under "cat_find".
+				// cats must hold at least one prefab. n ranges over 0 to cats.Length - 1; cats[n] is
+				// card n + 1, stored as a float under "cat_find".
 				n = UnityEngine.Random.Range (0,cats.Length);
-				PlayerPrefs.SetFloat ("cat_find", n);
+				PlayerPrefs.SetFloat ("cat_find", n + 1);
 				currect_cat = cats[n];
 
 				// With gyro support the creature appears at a fixed height of 3. Without it, the
