@@ -27,8 +27,6 @@ public class game
 		new[] { "panel_center_ipad" }.Concat(Enumerable.Range(1, 12).SelectMany(i => new[] { "button_cat" + i + "_pad", "no_cat" + i + "_pad" })).ToArray(),
 	};
 
-	public giroscope hunt;
-	public ball_script catcher;
 	Dictionary<string, UnityEngine.Object> made = new Dictionary<string, UnityEngine.Object>();
 	Dictionary<string, Action> buttons;
 	float time;
@@ -50,8 +48,8 @@ public class game
 		intro intro_script = new GameObject("intro", typeof(intro)).GetComponent<intro>();
 		new GameObject("ads", typeof(reclam_controller));
 
-		hunt = main_camera.GetComponent<giroscope>();
-		catcher = ball.GetComponent<ball_script>();
+		giroscope hunt = main_camera.GetComponent<giroscope>();
+		ball_script catcher = ball.GetComponent<ball_script>();
 		made["button_menu_off"] = obj("button_menu");
 		made["image_cat"] = new GameObject("image_cat", typeof(RectTransform), typeof(Image));
 		made["img_cat_description"] = new GameObject("img_cat_description", typeof(RectTransform), typeof(Image));

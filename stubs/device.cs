@@ -94,17 +94,14 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool isPlaying { get; private set; }
 
 		public void Play()
 		{
-			isPlaying = true;
 			Console.WriteLine("sound: " + clip?.name);
 		}
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 

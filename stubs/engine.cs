@@ -101,11 +101,6 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
-		public T AddComponent<T>() where T : Component
-		{
-			return (T)add(typeof(T));
-		}
-
 		public void SendMessage(string method_name)
 		{
 			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())

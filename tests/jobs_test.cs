@@ -147,6 +147,7 @@ public class jobs_test : scene_test
 		Assert.Contains("paused", run(answer, "tap button_back"));
 		run("tap " + answer);
 		Assert.Equal(answer == "button_rate_yes" ? 1 : 0, count("opens market://details?id=com.example.pixel_dino_go"));
+		start(7);
 		for (int i = 0; i < 30; i++)
 			Assert.DoesNotContain("panel_please_rate", run("tap button_menu", "tap button_back"));
 	}
@@ -197,7 +198,7 @@ public class jobs_test : scene_test
 	}
 
 	[Fact]
-	public void balls_the_collection_and_the_rating_answer_survive_a_restart()
+	public void balls_and_the_collection_survive_a_restart()
 	{
 		start(6, gyro: false, saved: "intro");
 		wait_for("catch ball floats", 10);
