@@ -259,6 +259,7 @@ namespace UnityEngine
 		internal static List<GameObject> doomed = new List<GameObject>();
 		internal static List<invoke> invokes = new List<invoke>();
 		static string last_error;
+		static bool reported;
 
 		/// <summary>
 		/// An empty scene at the start of a run, with time running.
@@ -316,6 +317,9 @@ namespace UnityEngine
 				remove(game_object);
 			}
 			doomed.Clear();
+			if (!reported)
+				last_error = null;
+			reported = false;
 		}
 
 		static void remove(GameObject game_object)
@@ -326,13 +330,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Writes a script's error to standard error; the same error in the next frames is written once.
+		/// Writes a script's error to standard error; the same error frame after frame is written once.
 		/// </summary>
 		internal static void report(string error)
 		{
 			if (error != last_error)
 				Console.Error.WriteLine("error in " + error);
 			last_error = error;
+			reported = true;
 		}
 	}
 }
