@@ -54,9 +54,11 @@ public class reclam_controller : MonoBehaviour
     ///</summary>
     public void UpdateCurrencyText(bool success, string currencyName, int currencyAwarded)
     {
-        // The award is added without checking success and is not saved to PlayerPrefs here, unlike
-        // a collected ball.
-        giroscope.poketball=giroscope.poketball+currencyAwarded;
+        // Only a successful award is added, and it is saved at once, like a collected ball.
+        if(success){
+            giroscope.poketball=giroscope.poketball+currencyAwarded;
+            PlayerPrefs.SetFloat("poketballs",giroscope.poketball);
+        }
     }
 
     // Update is called once per frame

@@ -117,6 +117,11 @@ namespace UnityEngine
 		{
 			isPlaying = true;
 		}
+
+		public void Stop()
+		{
+			isPlaying = false;
+		}
 	}
 
 	public class Material : Object

@@ -262,10 +262,12 @@ namespace UnityEngine
 		static bool reported;
 
 		/// <summary>
-		/// An empty scene at the start of a run, with time running.
+		/// An empty scene at the start of a run, with time running; the scene before it is unloaded.
 		/// </summary>
 		public static void reset()
 		{
+			foreach (GameObject game_object in scene)
+				destroyed(game_object);
 			scene.Clear();
 			doomed.Clear();
 			invokes.Clear();
@@ -286,7 +288,7 @@ namespace UnityEngine
 		/// <summary>
 		/// One frame: Start for each script before its first Update, FixedUpdate while time runs,
 		/// Update for scripts on active objects in creation order, due Invoke calls, then the destroyed
-		/// objects leave.
+		/// objects leave, with OnDestroy.
 		/// </summary>
 		public static void frame(float seconds)
 		{
@@ -324,9 +326,19 @@ namespace UnityEngine
 
 		static void remove(GameObject game_object)
 		{
+			destroyed(game_object);
 			scene.Remove(game_object);
 			foreach (Transform child in game_object.transform.children)
 				remove(child.gameObject);
+		}
+
+		/// <summary>
+		/// OnDestroy for each script of the object that has started.
+		/// </summary>
+		static void destroyed(GameObject game_object)
+		{
+			foreach (MonoBehaviour behaviour in game_object.components.OfType<MonoBehaviour>().Where(b => b.started))
+				behaviour.call("OnDestroy");
 		}
 
 		/// <summary>

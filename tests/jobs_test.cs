@@ -167,6 +167,10 @@ public class jobs_test : scene_test
 		string screen = run("tap button_menu", "tap button_video_ads", "wait 0.1");
 		Assert.Equal(1, count("ad: rewarded video plays"));
 		Assert.Contains("text_coins (14 pt): x 4", screen);
+		AdColony.OnV4VCResult(false, "balls", 1);
+		Assert.Contains("text_coins (14 pt): x 4", run("wait 0.1"));
+		start(9);
+		Assert.Contains("text_coins (14 pt): x 4", run("tap button_menu"));
 	}
 
 	[Fact]
@@ -181,7 +185,9 @@ public class jobs_test : scene_test
 	public void the_camera_feed_fills_the_background()
 	{
 		Assert.Contains("background: camera feed playing, scale 1.1 0.68 0.61", start(11));
+		var feed = (WebCamTexture)GameObject.Find("background").GetComponent<Renderer>().material.mainTexture;
 		Assert.Contains("background: camera feed playing, scale 1.1 0.68 0.85", start(11, tablet: true));
+		Assert.False(feed.isPlaying);
 	}
 
 	[Fact]
