@@ -189,15 +189,14 @@ public class ball_script : MonoBehaviour {
 				// The lookup repeats every frame, so it follows whichever object currently carries
 				// the "cats" tag.
 				currect_cat = GameObject.FindGameObjectWithTag("cats");
-				var qw = currect_cat.transform.rotation;
-				var qwer = qw.eulerAngles;
-				var qw1 = qwer.x;
-				var qw2 = qwer.y;
+				var cat_angles = currect_cat.transform.rotation.eulerAngles;
+				var cat_pitch = cat_angles.x;
+				var cat_yaw = cat_angles.y;
 				// Aim window: yaw within 8 degrees either side, pitch from 3 to 25 degrees above
 				// the creature's, and creature pitch at most 60. Example: a creature at x 10, y
 				// 120 is hit for rotY 112 to 128 and rotX 13 to 35. Angles are compared as read,
 				// in the 0 to 360 range.
-				if (giroscope.rotY <= qw2+8 & giroscope.rotY >= qw2-8 & giroscope.rotX <= qw1+25 & giroscope.rotX >= qw1+3 & qw1 <= 60)
+				if (giroscope.rotY <= cat_yaw+8 & giroscope.rotY >= cat_yaw-8 & giroscope.rotX <= cat_pitch+25 & giroscope.rotX >= cat_pitch+3 & cat_pitch <= 60)
 				see_on_cat = true;
 				else see_on_cat = false;
 					// These two lines run whether or not the test passed; only the see_on_cat
@@ -205,7 +204,7 @@ public class ball_script : MonoBehaviour {
 					targetpoint_on_radar.SetActive(true);
 					// The marker turns by the negated yaw difference: rotY 130 against a creature
 					// yaw of 120 gives -10 degrees.
-					targetpoint_on_radar.transform.localRotation = Quaternion.Euler(90, (giroscope.rotY-qw2)*-1, 0);
+					targetpoint_on_radar.transform.localRotation = Quaternion.Euler(90, (giroscope.rotY-cat_yaw)*-1, 0);
 			}
 			else
 			{

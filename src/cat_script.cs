@@ -15,14 +15,11 @@ public class cat_script : MonoBehaviour {
 	}
 
 	void Update () {
-		var qw2 = gameObject.transform.rotation;
-		var qwer2 = qw2.eulerAngles;
-		var qw5 = qwer2.x;
-		var qw6 = qwer2.y;
+		var angles = gameObject.transform.rotation.eulerAngles;
 
 		if (mydeath)
 		{
-			Instantiate(explosion, new Vector3(0, 1, -10), Quaternion.Euler(qw5, qw6, 0));
+			Instantiate(explosion, new Vector3(0, 1, -10), Quaternion.Euler(angles.x, angles.y, 0));
 			Destroy(gameObject);
 		}
 	}
